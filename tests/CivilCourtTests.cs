@@ -28,11 +28,6 @@ namespace Courts_Indexing.Tests
             return dal.Save_BatchRegistration_Civilcourt("Insert", 0, "Civil");
         }
 
-        private static int[] RecIds(DataSet ds)
-        {
-            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => (int)r["RecId"]).ToArray();
-        }
-
         [Fact]
         public void BatchesAreRegisteredAndUpdatedAndAnUnknownModeGivesMinusOne()
         {
@@ -58,12 +53,12 @@ namespace Courts_Indexing.Tests
             SaveFile(id, "S" + Db.Run + "-1", "SC" + Db.Run, "clerk", "Scanned", dept);
             SaveFile(id, "S" + Db.Run + "-2", "SC" + Db.Run, "clerk", "Scanned", dept);
 
-            Assert.Contains(id, RecIds(dal.Getbatches_CivilCourt()));
-            Assert.Equal(new[] { id }, RecIds(dal.Getbatches_CivilCourtBySearch("BatchId", id.ToString(), dept)));
-            Assert.Equal(new[] { id }, RecIds(dal.Getbatches_CivilCourtBySearch("FileBarcode", "S" + Db.Run + "-2", dept)));
-            Assert.Equal(new[] { id }, RecIds(dal.Getbatches_CivilCourtBySearch("CaseNo", "SC" + Db.Run, dept)));
-            Assert.Empty(RecIds(dal.Getbatches_CivilCourtBySearch("FileBarcode", "S" + Db.Run + "-2", "other")));
-            Assert.Empty(RecIds(dal.Getbatches_CivilCourtBySearch("CaseNo", "S" + Db.Run + "-2", dept)));
+            Assert.Contains(id, Db.RecIds(dal.Getbatches_CivilCourt()));
+            Assert.Equal(new[] { id }, Db.RecIds(dal.Getbatches_CivilCourtBySearch("BatchId", id.ToString(), dept)));
+            Assert.Equal(new[] { id }, Db.RecIds(dal.Getbatches_CivilCourtBySearch("FileBarcode", "S" + Db.Run + "-2", dept)));
+            Assert.Equal(new[] { id }, Db.RecIds(dal.Getbatches_CivilCourtBySearch("CaseNo", "SC" + Db.Run, dept)));
+            Assert.Empty(Db.RecIds(dal.Getbatches_CivilCourtBySearch("FileBarcode", "S" + Db.Run + "-2", "other")));
+            Assert.Empty(Db.RecIds(dal.Getbatches_CivilCourtBySearch("CaseNo", "S" + Db.Run + "-2", dept)));
         }
 
         [Fact]

@@ -4,6 +4,8 @@
 namespace Courts_Indexing.Tests
 {
     using System;
+    using System.Data;
+    using System.Linq;
     using System.Windows.Forms;
     using MySqlConnector;
     using SqlDataBaseClass;
@@ -31,6 +33,12 @@ namespace Courts_Indexing.Tests
         public static void AddUser(string username, string password)
         {
             Execute("INSERT INTO Users (Username, Password) VALUES (@u, @p)", new MySqlParameter("@u", username), new MySqlParameter("@p", password));
+        }
+
+        /// <summary>The RecId of each row of the first table.</summary>
+        public static int[] RecIds(DataSet ds)
+        {
+            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => (int)r["RecId"]).ToArray();
         }
 
         /// <summary>Runs the call while a timer closes each form that it opens, and counts them.</summary>

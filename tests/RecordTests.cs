@@ -36,11 +36,6 @@ namespace Courts_Indexing.Tests
             return dal.GetFamilyGuidanceDate("Single", barcode, null).Tables[0].Rows[0];
         }
 
-        private static int[] RecIds(DataSet ds)
-        {
-            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => (int)r["RecId"]).ToArray();
-        }
-
         [Fact]
         public void InheritanceIsSavedListedByTypeAndUpdated()
         {
@@ -54,9 +49,9 @@ namespace Courts_Indexing.Tests
             Assert.Equal("P10", first["Name_Of_The_Party10"]);
 
             int[] both = { (int)first["RecId"], (int)second["RecId"] };
-            Assert.Equal(both, RecIds(dal.GetInheritanceDate("Range", b + "-1", b + "-2")));
-            Assert.Equal(both, RecIds(dal.GetInheritanceDate("All", null, null)).Intersect(both));
-            Assert.Empty(RecIds(dal.GetInheritanceDate("Other", b + "-1", b + "-2")));
+            Assert.Equal(both, Db.RecIds(dal.GetInheritanceDate("Range", b + "-1", b + "-2")));
+            Assert.Equal(both, Db.RecIds(dal.GetInheritanceDate("All", null, null)).Intersect(both));
+            Assert.Empty(Db.RecIds(dal.GetInheritanceDate("Other", b + "-1", b + "-2")));
 
             Assert.True(dal.Update_Inheritance(b + "-1", "IC3" + Db.Run, "New party", "New heir", "clerk", "Yes", "Done", Opened.AddDays(1), both[0],
                 "P2", "P3", "P4", "P5", "P6", "P7", "P8", "P9", "P10", "H2", "H3", "H4", "H5", "H6", "H7", "H8", "H9", "New H10"));
@@ -76,7 +71,7 @@ namespace Courts_Indexing.Tests
             DataRow second = SaveAuthentication(b + "-2", "AC" + Db.Run, "clerk");
             Assert.Equal("Party2", first["Name_Of_The_Party2"]);
             Assert.Equal("BOX-" + b + "-1", first["Boxbarcode"]);
-            Assert.Equal(new[] { (int)first["RecId"], (int)second["RecId"] }, RecIds(dal.GetAuthDate("Range", b + "-1", b + "-2")));
+            Assert.Equal(new[] { (int)first["RecId"], (int)second["RecId"] }, Db.RecIds(dal.GetAuthDate("Range", b + "-1", b + "-2")));
 
             Assert.True(dal.Update_Authentication(b + "-1", "AC2" + Db.Run, "Party1", "New party2", "clerk", "Yes", "Done", Opened, (int)first["RecId"],
                 "P3", "P4", "P5", "P6", "P7", "P8", "P9", "New P10"));
@@ -94,7 +89,7 @@ namespace Courts_Indexing.Tests
             DataRow first = SaveFamilyGuidance(b + "-1", "FC" + Db.Run, "clerk");
             DataRow second = SaveFamilyGuidance(b + "-2", "FC" + Db.Run, "clerk");
             Assert.Equal("Party2", first["Heir_Name"]);
-            Assert.Equal(new[] { (int)first["RecId"], (int)second["RecId"] }, RecIds(dal.GetFamilyGuidanceDate("Range", b + "-1", b + "-2")));
+            Assert.Equal(new[] { (int)first["RecId"], (int)second["RecId"] }, Db.RecIds(dal.GetFamilyGuidanceDate("Range", b + "-1", b + "-2")));
 
             Assert.True(dal.Update_FamilyGuidance(b + "-1", "FC2" + Db.Run, "Party1", "New party2", "clerk", "Yes", "Done", (int)first["RecId"],
                 "P3", "P4", "P5", "P6", "P7", "P8", "P9", "New P10"));
