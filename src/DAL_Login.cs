@@ -154,13 +154,13 @@ namespace Courts_Indexing.DataAccessLayer
             }
         }
 
-        public bool IsCaseNoExistsduringUpdate(string strFileBarcode, string _frm, int recid)
+        public bool IsCaseNoExistsduringUpdate(string strcaseno, string _frm, int recid)
         {
             try
             {
                 SqlParameter[] _Params = new SqlParameter[4];
                 _Params[0] = new SqlParameter("@FileBarcode", SqlDbType.VarChar, 4000);
-                _Params[0].Value = strFileBarcode;
+                _Params[0].Value = strcaseno;
 
                 _Params[1] = new SqlParameter("@ResultOut", SqlDbType.VarChar, 500);
                 _Params[1].Direction = ParameterDirection.Output;
