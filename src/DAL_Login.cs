@@ -54,7 +54,7 @@ namespace Courts_Indexing.DataAccessLayer
             {
                 // A database failure returns false just as bad credentials do, so the caller
                 // cannot tell the two apart. The only sign of the failure is this message box.
-                MessageBox.Show(err.Message.ToString());
+                MessageBox.Show(err.Message);
                 return false;
             }
         }
@@ -84,7 +84,7 @@ namespace Courts_Indexing.DataAccessLayer
             {
                 // On error this reports that the barcode does not exist, so a failed check lets
                 // the save go ahead.
-                MessageBox.Show(err.Message.ToString());
+                MessageBox.Show(err.Message);
                 return false;
             }
         }
@@ -112,7 +112,7 @@ namespace Courts_Indexing.DataAccessLayer
             catch (Exception err)
             {
                 // An error returns false, which the caller reads as "no duplicate".
-                MessageBox.Show(err.Message.ToString());
+                MessageBox.Show(err.Message);
                 return false;
             }
         }
@@ -149,7 +149,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show(err.Message.ToString());
+                MessageBox.Show(err.Message);
                 return false;
             }
         }
@@ -181,7 +181,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show(err.Message.ToString());
+                MessageBox.Show(err.Message);
                 return false;
             }
         }
@@ -206,7 +206,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show(err.Message.ToString());
+                MessageBox.Show(err.Message);
                 return null;
             }
         }
@@ -231,7 +231,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show(err.Message.ToString());
+                MessageBox.Show(err.Message);
                 return null;
             }
         }
@@ -255,7 +255,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show(err.Message.ToString());
+                MessageBox.Show(err.Message);
                 return null;
             }
         }
@@ -277,7 +277,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show(err.Message.ToString());
+                MessageBox.Show(err.Message);
                 return null;
             }
         }
@@ -302,7 +302,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show(err.Message.ToString());
+                MessageBox.Show(err.Message);
                 return null;
             }
         }
@@ -388,7 +388,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show("Error While saving" + err.Message.ToString());
+                MessageBox.Show("Error While saving" + err.Message);
                 return false;
             }
         }
@@ -464,7 +464,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show("Error While saving" + err.Message.ToString());
+                MessageBox.Show("Error While saving" + err.Message);
                 return false;
             }
         }
@@ -521,7 +521,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show("Error While saving" + err.Message.ToString());
+                MessageBox.Show("Error While saving" + err.Message);
                 return false;
             }
         }
@@ -611,7 +611,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show("Error While saving" + err.Message.ToString());
+                MessageBox.Show("Error While saving" + err.Message);
                 return false;
             }
 
@@ -668,7 +668,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show("Error While saving" + err.Message.ToString());
+                MessageBox.Show("Error While saving" + err.Message);
                 return false;
             }
         }
@@ -723,7 +723,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show("Error While saving" + err.Message.ToString());
+                MessageBox.Show("Error While saving" + err.Message);
                 return false;
             }
         }
@@ -780,7 +780,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show("Error While saving" + err.Message.ToString());
+                MessageBox.Show("Error While saving" + err.Message);
                 return false;
             }
         }
@@ -797,7 +797,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show(err.Message.ToString());
+                MessageBox.Show(err.Message);
                 return null;
             }
         }
@@ -824,7 +824,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show(err.Message.ToString());
+                MessageBox.Show(err.Message);
                 return null;
             }
 
@@ -844,7 +844,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show(err.Message.ToString());
+                MessageBox.Show(err.Message);
                 return null;
             }
         }
@@ -871,7 +871,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show(err.Message.ToString());
+                MessageBox.Show(err.Message);
                 return null;
             }
         }
@@ -892,7 +892,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show(err.Message.ToString());
+                MessageBox.Show(err.Message);
                 return null;
             }
         }
@@ -961,7 +961,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show(err.Message.ToString());
+                MessageBox.Show(err.Message);
                 return null;
             }
 
@@ -986,7 +986,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show(err.Message.ToString());
+                MessageBox.Show(err.Message);
                 return null;
             }
         }
@@ -1016,7 +1016,7 @@ namespace Courts_Indexing.DataAccessLayer
             }
             catch (Exception err)
             {
-                MessageBox.Show("Error while saving Batch Info: " + err.Message.ToString());
+                MessageBox.Show("Error while saving Batch Info: " + err.Message);
                 // -1 means failure. Batch ids from the database are expected to be positive, so
                 // callers should check for -1 before using the id.
                 return -1;
