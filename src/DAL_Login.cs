@@ -201,8 +201,7 @@ namespace Courts_Indexing.DataAccessLayer
 
                 // The DataSet is returned as it comes back. Callers must also allow for zero
                 // tables or zero rows.
-                DataSet _ds = SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GetAllInheritance", _Params);
-                return _ds;
+                return SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GetAllInheritance", _Params);
             }
             catch (Exception err)
             {
@@ -226,8 +225,7 @@ namespace Courts_Indexing.DataAccessLayer
                 _Params[1] = new SqlParameter("@CurrentUser", SqlDbType.VarChar, 50);
                 _Params[1].Value = SQLConnector.Currentloginuser;
 
-                DataSet _ds = SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GetLastRecord", _Params);
-                return _ds;
+                return SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GetLastRecord", _Params);
             }
             catch (Exception err)
             {
@@ -250,8 +248,7 @@ namespace Courts_Indexing.DataAccessLayer
                 _Params[1] = new SqlParameter("@Recid", SqlDbType.Int);
                 _Params[1].Value = recid;
                 
-                DataSet _ds = SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GetAllInheritanceByRecId", _Params);
-                return _ds;
+                return SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GetAllInheritanceByRecId", _Params);
             }
             catch (Exception err)
             {
@@ -272,8 +269,7 @@ namespace Courts_Indexing.DataAccessLayer
                 _Params[2].Value = fbcto;
 
 
-                DataSet _ds = SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GetAuth", _Params);
-                return _ds;
+                return SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GetAuth", _Params);
             }
             catch (Exception err)
             {
@@ -297,8 +293,7 @@ namespace Courts_Indexing.DataAccessLayer
                 _Params[2].Value =fbcto;
                 
 
-                DataSet _ds = SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GetFamilyGuidance", _Params);
-                return _ds;
+                return SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GetFamilyGuidance", _Params);
             }
             catch (Exception err)
             {
@@ -792,8 +787,7 @@ namespace Courts_Indexing.DataAccessLayer
         {
             try
             {
-                DataSet _ds = SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GetAllUsers");
-                return _ds;
+                return SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GetAllUsers");
             }
             catch (Exception err)
             {
@@ -819,8 +813,7 @@ namespace Courts_Indexing.DataAccessLayer
                 _Params[4].Value = datetype;
 
 
-                DataSet _ds = SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "Dd_Report_FileCount", _Params);
-                return _ds;
+                return SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "Dd_Report_FileCount", _Params);
             }
             catch (Exception err)
             {
@@ -839,8 +832,7 @@ namespace Courts_Indexing.DataAccessLayer
         {
             try
             {
-                DataSet _ds = SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GETALLBATCHES_CIVILCOURT");
-                return _ds;
+                return SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GETALLBATCHES_CIVILCOURT");
             }
             catch (Exception err)
             {
@@ -866,8 +858,7 @@ namespace Courts_Indexing.DataAccessLayer
                 _Params[2] = new SqlParameter("@department", SqlDbType.NVarChar, 500);
                 _Params[2].Value = department;
                 // @SearchValue is NVarChar, so the search value is sent as Unicode text.
-                DataSet _ds = SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GETALLBATCHES_CIVILCOURT_SearchValue",_Params);
-                return _ds;
+                return SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GETALLBATCHES_CIVILCOURT_SearchValue",_Params);
             }
             catch (Exception err)
             {
@@ -887,8 +878,7 @@ namespace Courts_Indexing.DataAccessLayer
                 SqlParameter[] _Params = new SqlParameter[1];
                 _Params[0] = new SqlParameter("@caseType", SqlDbType.VarChar, 50);
                 _Params[0].Value = casetype;
-                DataSet _ds = SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GetCasetypes", _Params);
-                return _ds;
+                return SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GetCasetypes", _Params);
             }
             catch (Exception err)
             {
@@ -913,8 +903,7 @@ namespace Courts_Indexing.DataAccessLayer
                 _Params[1].Value = refId;
                 _Params[2] = new SqlParameter("@Department", SqlDbType.VarChar, 500);
                 _Params[2].Value = Department;
-                DataSet _ds = SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GETReferences", _Params);
-                return _ds;
+                return SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GETReferences", _Params);
             }
             catch
             {
@@ -936,8 +925,7 @@ namespace Courts_Indexing.DataAccessLayer
                 _Params[1] = new SqlParameter("@REFID", SqlDbType.Int);
                 _Params[1].Value = refId;
                 
-                DataSet _ds = SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GETCIVILCOURTFILES_BYREFID", _Params);
-                return _ds;
+                return SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GETCIVILCOURTFILES_BYREFID", _Params);
             }
             catch
             {
@@ -956,8 +944,7 @@ namespace Courts_Indexing.DataAccessLayer
                 SqlParameter[] _Params = new SqlParameter[1];
                 _Params[0] = new SqlParameter("@RecID", SqlDbType.Int);
                 _Params[0].Value = RecID;
-                DataSet _ds = SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GetPrimaryCourtDateByRecID", _Params);
-                return _ds;
+                return SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "DD_GetPrimaryCourtDateByRecID", _Params);
             }
             catch (Exception err)
             {
@@ -981,8 +968,7 @@ namespace Courts_Indexing.DataAccessLayer
                 _Params[1] = new SqlParameter("@Casetype", SqlDbType.VarChar,500);
                 _Params[1].Value = casetype;
 
-                DataSet _ds = SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "LookUp_Primary_Court",_Params);
-                return _ds;
+                return SqlHelper.ExecuteDataset(SQLConnector.GetConnection(), CommandType.StoredProcedure, "LookUp_Primary_Court",_Params);
             }
             catch (Exception err)
             {
